@@ -1,0 +1,45 @@
+/*
+ * Finds the executable's directory and loads images. A failed image load is reported in a message
+ * box and returns null instead of throwing.
+ */
+using System;
+using System.Drawing;
+
+namespace Tools
+{
+	public class FileHelper
+	{
+        public FileHelper()
+		{
+
+		}
+
+        public string GetPath()
+        {
+            // Directory of the running assembly's first module, with no trailing separator, so
+            // callers add one.
+            string result = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+
+            return result;
+        }
+
+        
+        public Image ReadImage(string filename)
+        {
+
+            Image temp = null;
+
+            try
+            {
+                temp = new Bitmap(filename);
+                    }
+            catch (Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show(e.Message, "Error");
+            }
+            return temp;
+        }
+		
+	}
+
+}
