@@ -31,7 +31,8 @@ namespace Tools
 
             try
             {
-                temp = new Bitmap(filename);
+                // GDI+ under Mono takes no backslashes; on Windows the separator is one, so nothing changes.
+                temp = new Bitmap(filename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     }
             catch (Exception e)
             {
