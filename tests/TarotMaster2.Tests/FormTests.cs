@@ -43,10 +43,14 @@ namespace TarotMaster2.Tests
         [Fact]
         public void ExitEndsTheProgram()
         {
+            int ticks = 0;
             var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) => { timer.Stop(); Ui.Get<MenuItem>(main, "menuItem2").PerformClick(); };
+            // A second tick means exit left the window open: close it so that the test fails instead of hanging.
+            timer.Tick += (s, e) => { if (ticks++ == 0) Ui.Get<MenuItem>(main, "menuItem2").PerformClick(); else main.Close(); };
             timer.Start();
             Application.Run(main);
+            timer.Dispose();
+            Assert.Equal(1, ticks);
             Assert.Empty(Application.OpenForms);
         }
 
