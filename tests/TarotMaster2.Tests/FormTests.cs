@@ -121,10 +121,11 @@ namespace TarotMaster2.Tests
             int no = main.cardlist[3];
             var spread = Ui.Lines("celtic.txt");
             var meanings = Ui.Lines("moon.txt");
-            Assert.Equal(Ui.Lines("cardname.txt")[no], Ui.Get<Label>(card, "lbCardName").Text);
+            string name = Ui.Lines("cardname.txt")[no];
+            Assert.Equal(name, Ui.Get<Label>(card, "lbCardName").Text);
             Assert.Contains(Ui.Get<Label>(card, "lb_postion").Text, new[] { "정방향", "역방향" });
             Assert.Equal("4번 스프레드\r\n" + spread[6], Ui.Get<Label>(card, "lb_spread").Text);
-            Assert.Equal("4번 스프레드\r\n" + spread[6] + "\r\n" + spread[7] + "\r\n*" + Ui.Lines("cardname.txt")[no] +
+            Assert.Equal("4번 스프레드\r\n" + spread[6] + "\r\n" + spread[7] + "\r\n*" + name +
                 "\r\n-정방향\r\n" + meanings[no * 2] + "\r\n-역방향\r\n" + meanings[no * 2 + 1],
                 Ui.Get<TextBox>(card, "tbCaption").Text);
             Assert.Equal(150, Ui.Get<PictureBox>(card, "pictureCard").Image.Width);
