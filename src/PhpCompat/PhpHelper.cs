@@ -110,6 +110,7 @@ namespace PhpCompat
             StreamReader sr = new StreamReader(filename);
             
             while(sr.Peek() >= 0) r.Add((string)sr.ReadLine());
+            sr.Close();
 
             return r;
         }        	
