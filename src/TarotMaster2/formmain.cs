@@ -315,11 +315,17 @@ namespace TarotMaster2
             PhpHelper used_php = new PhpHelper();
 
             // Walks every slot, so labels and cards left from a larger earlier spread are removed
-            // as well.
+            // and disposed as well.
             for (i = 0; i < pbox.Length; i++)
             {
                 this.Controls.Remove(pbox[i]);
                 this.Controls.Remove(lbox[i]);
+                if (pbox[i] != null)
+                {
+                    if (pbox[i].Image != null) pbox[i].Image.Dispose();
+                    pbox[i].Dispose();
+                    lbox[i].Dispose();
+                }
             }
 
             spreadcount = 0;
