@@ -86,19 +86,14 @@ namespace PhpCompat
         }
         public int rand(int min,int max)
         {
-            int result;
             Random r = new Random(DateTime.Now.Millisecond);
             // Next excludes its upper bound, so adding 1 includes max: rand(0,1) returns 0 or 1.
-            max = max + 1;
-            result = r.Next(min,max);
-            return result;
+            return r.Next(min,max + 1);
         }
         public int rand()
         {
-            int result;
             Random r = new Random(DateTime.Now.Millisecond);
-            result = r.Next();
-            return result;
+            return r.Next();
         }
         /// <summary>
         /// Reads until Peek reports end of file; an empty file gives an empty list, and a missing
@@ -109,7 +104,7 @@ namespace PhpCompat
             ArrayList r = new ArrayList();
             StreamReader sr = new StreamReader(filename);
             
-            while(sr.Peek() >= 0) r.Add((string)sr.ReadLine());
+            while(sr.Peek() >= 0) r.Add(sr.ReadLine());
             sr.Close();
 
             return r;

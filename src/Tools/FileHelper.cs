@@ -18,9 +18,7 @@ namespace Tools
         {
             // Directory of the running assembly's first module, with no trailing separator, so
             // callers add one.
-            string result = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-
-            return result;
+            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
         }
 
         
