@@ -273,13 +273,13 @@ namespace TarotMaster2
             {
                 // If loading fails, ReadImage shows a message and returns null, so the card is
                 // still placed, without an image.
-                image = fun.ReadImage(path + @"img\h.gif");
+                image = fun.ReadImage(path + imgpath + "h.gif");
                 pbox[spreadcount].Width = 30;
                 pbox[spreadcount].Height = 44;
             }
             else
             {
-                image = fun.ReadImage(path + @"img\w.gif");
+                image = fun.ReadImage(path + imgpath + "w.gif");
                 pbox[spreadcount].Width = 44;
                 pbox[spreadcount].Height = 30;
             }
@@ -298,8 +298,7 @@ namespace TarotMaster2
             lbox[spreadcount].Text = first.ToString();
             lbox[spreadcount].Left = left;
             lbox[spreadcount].Top = top - 10;
-            // Reuses the value 20 as the label width in pixels.
-            lbox[spreadcount].Width = maxspread;
+            lbox[spreadcount].Width = 20;
             lbox[spreadcount].Height = 15;
             lbox[spreadcount].ForeColor = Color.Red;
                             
