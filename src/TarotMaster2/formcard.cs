@@ -23,7 +23,7 @@ namespace TarotMaster2
 
 		private System.Windows.Forms.Label lbCardName;
         private System.Windows.Forms.PictureBox pictureCard;
-        private System.Windows.Forms.Label lb_postion;
+        private System.Windows.Forms.Label lb_orientation;
         private System.Windows.Forms.Button bu_caption;
         private System.Windows.Forms.TextBox tbCaption;
         
@@ -33,13 +33,13 @@ namespace TarotMaster2
         /// meaning lines.
         /// </summary>
         private int cardnow = 0;
-        private string cardname = "";
+        private string deckname = "";
         /// <summary>
         /// Zero-based position in the spread; it picks the pair of spread-description lines.
         /// </summary>
         private int cardspreadno = 0;
 
-        FileHelper fun = new FileHelper();
+        FileHelper fileHelper = new FileHelper();
         PhpHelper php = new PhpHelper();
         private System.Windows.Forms.Label lb_spread;
         
@@ -51,11 +51,11 @@ namespace TarotMaster2
 		public FormCard(int no,string name,int spreadno, string spread)
 		{
             cardnow = no;
-            cardname = name;
+            deckname = name;
             cardspread = spread;
             cardspreadno = spreadno;
 
-            path = fun.GetPath();
+            path = fileHelper.GetPath();
             // The trailing backslash lets relative names be appended directly.
             path += "\\";
             
@@ -83,7 +83,7 @@ namespace TarotMaster2
             this.lbCardName = new System.Windows.Forms.Label();
             this.pictureCard = new System.Windows.Forms.PictureBox();
             this.bu_caption = new System.Windows.Forms.Button();
-            this.lb_postion = new System.Windows.Forms.Label();
+            this.lb_orientation = new System.Windows.Forms.Label();
             this.tbCaption = new System.Windows.Forms.TextBox();
             this.lb_spread = new System.Windows.Forms.Label();
             // 
@@ -103,10 +103,10 @@ namespace TarotMaster2
             this.bu_caption.Text = "설명보기";
             this.bu_caption.Click += new System.EventHandler(this.bu_caption_Click);
             // 
-            // lb_postion
+            // lb_orientation
             // 
-            this.lb_postion.Location = new System.Drawing.Point(160, 72);
-            this.lb_postion.Size = new System.Drawing.Size(64, 20);
+            this.lb_orientation.Location = new System.Drawing.Point(160, 72);
+            this.lb_orientation.Size = new System.Drawing.Size(64, 20);
             // 
             // tbCaption
             // 
@@ -127,7 +127,7 @@ namespace TarotMaster2
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Controls.Add(this.tbCaption);
             this.Controls.Add(this.lb_spread);
-            this.Controls.Add(this.lb_postion);
+            this.Controls.Add(this.lb_orientation);
             this.Controls.Add(this.bu_caption);
             this.Controls.Add(this.pictureCard);
             this.Controls.Add(this.lbCardName);
@@ -152,16 +152,16 @@ namespace TarotMaster2
             
             // Card 5 of deck "moon" gives <exe dir>\img\moon\5.jpg; if loading fails, ReadImage
             // shows a message and returns null, and the picture stays empty.
-            string fname = path + imgpath + cardname + @"\" + cardnow + ".jpg";
-			pictureCard.Image = fun.ReadImage(fname);
+            string fname = path + imgpath + deckname + @"\" + cardnow + ".jpg";
+			pictureCard.Image = fileHelper.ReadImage(fname);
 
             // rand(0,1) includes both ends, so each orientation can be drawn.
             if(this.php.rand(0,1) == 0)
-                lb_postion.Text = "정방향";
+                lb_orientation.Text = "정방향";
             else
-                lb_postion.Text = "역방향";
+                lb_orientation.Text = "역방향";
 
-            caption = this.php.ReadLines(path + @"txt\" + cardname + ".txt");
+            caption = this.php.ReadLines(path + @"txt\" + deckname + ".txt");
             spreadcaption = this.php.ReadLines(path + @"txt\" + cardspread + ".txt");
 
             // Positions are shown one-based, so position 0 is labelled 1.

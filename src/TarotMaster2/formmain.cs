@@ -15,7 +15,7 @@ using PhpCompat;
 namespace TarotMaster2
 {
 	/// <summary>
-	/// Form1에 대한 요약 설명입니다.
+	/// FormMain에 대한 요약 설명입니다.
 	/// </summary>
 	public class FormMain : System.Windows.Forms.Form
 	{
@@ -51,7 +51,7 @@ namespace TarotMaster2
         /// <summary>
         /// Used until a deck is picked from the menu.
         /// </summary>
-        public string cardname = "moon";
+        public string deckname = "moon";
         private string cardspread = "celtic";
 
         private string path;        
@@ -77,9 +77,9 @@ namespace TarotMaster2
 			// Windows Form 디자이너 지원에 필요합니다.
 			//
 
-            FileHelper used_fun = new FileHelper();
+            FileHelper fileHelper = new FileHelper();
             // Executable directory plus a backslash, so image paths can be appended.
-            path = used_fun.GetPath();
+            path = fileHelper.GetPath();
             path += "\\";
 
             spreadcount = 0;
@@ -261,25 +261,25 @@ namespace TarotMaster2
         /// Adds one position at slot spreadcount. Vertical cards use h.gif at 30x44 and horizontal
         /// cards use w.gif at 44x30. The number label sits 10 pixels above the card.
         /// </summary>
-        private void make_spread(int left, int top, bool direction)
+        private void make_spread(int left, int top, bool vertical)
         {
-            FileHelper fun = new FileHelper();
+            FileHelper fileHelper = new FileHelper();
             Image image;
             // One-based number shown to the user; slot 0 is labelled 1.
-            int first = spreadcount + 1;
+            int number = spreadcount + 1;
             pbox[spreadcount] = new PictureBox();
 
-            if (direction == true)
+            if (vertical == true)
             {
                 // If loading fails, ReadImage shows a message and returns null, so the card is
                 // still placed, without an image.
-                image = fun.ReadImage(path + imgpath + "h.gif");
+                image = fileHelper.ReadImage(path + imgpath + "h.gif");
                 pbox[spreadcount].Width = 30;
                 pbox[spreadcount].Height = 44;
             }
             else
             {
-                image = fun.ReadImage(path + imgpath + "w.gif");
+                image = fileHelper.ReadImage(path + imgpath + "w.gif");
                 pbox[spreadcount].Width = 44;
                 pbox[spreadcount].Height = 30;
             }
@@ -295,7 +295,7 @@ namespace TarotMaster2
 
 
             lbox[spreadcount] = new Label();
-            lbox[spreadcount].Text = first.ToString();
+            lbox[spreadcount].Text = number.ToString();
             lbox[spreadcount].Left = left;
             lbox[spreadcount].Top = top - 10;
             lbox[spreadcount].Width = 20;
@@ -311,7 +311,7 @@ namespace TarotMaster2
         private void unmake_spread()
         {
             int i;
-            PhpHelper used_php = new PhpHelper();
+            PhpHelper php = new PhpHelper();
 
             // Walks every slot, so labels and cards left from a larger earlier spread are removed
             // and disposed as well.
@@ -334,14 +334,14 @@ namespace TarotMaster2
 
             // range excludes its upper end: CARD_SIZE 22 gives 0..21, shuffled in place. A card
             // repeats on later clicks until a spread is chosen again.
-            cardlist = used_php.range(0, CARD_SIZE);
-            used_php.shuffle(ref cardlist);
+            cardlist = php.range(0, CARD_SIZE);
+            php.shuffle(ref cardlist);
 
         }
         /// <summary>
         /// Clears both deck checks; each deck handler then checks its own item.
         /// </summary>
-        private void select_card()
+        private void select_deck()
         {
             menucd_moon.Checked = false;
             menucd_uniwaite.Checked = false;
@@ -359,7 +359,7 @@ namespace TarotMaster2
 
             // Passes the dealt card number and the position separately; every click opens another
             // window without blocking this one.
-            FormCard formcard = new FormCard(cardlist[cardnow],cardname,cardnow, cardspread);
+            FormCard formcard = new FormCard(cardlist[cardnow],deckname,cardnow, cardspread);
             
             formcard.Show();
 
@@ -367,9 +367,9 @@ namespace TarotMaster2
 
         private void menucd_moon_Click(object sender, System.EventArgs e)
         {
-            select_card();
+            select_deck();
             menucd_moon.Checked = true;
-            cardname = "moon";
+            deckname = "moon";
         }
 
         private void menuo_major_Click(object sender, System.EventArgs e)
@@ -390,9 +390,9 @@ namespace TarotMaster2
 
         private void menucd_uniwaite_Click(object sender, System.EventArgs e)
         {
-            select_card();
+            select_deck();
             menucd_uniwaite.Checked = true;
-            cardname = "uniwaite";
+            deckname = "uniwaite";
         }
 
         private void menusp_love_Click(object sender, System.EventArgs e)

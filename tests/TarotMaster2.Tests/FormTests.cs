@@ -123,7 +123,7 @@ namespace TarotMaster2.Tests
             var meanings = Ui.Lines("moon.txt");
             string name = Ui.Lines("cardname.txt")[no];
             Assert.Equal(name, Ui.Get<Label>(card, "lbCardName").Text);
-            Assert.Contains(Ui.Get<Label>(card, "lb_postion").Text, new[] { "정방향", "역방향" });
+            Assert.Contains(Ui.Get<Label>(card, "lb_orientation").Text, new[] { "정방향", "역방향" });
             Assert.Equal("4번 스프레드\r\n" + spread[6], Ui.Get<Label>(card, "lb_spread").Text);
             Assert.Equal("4번 스프레드\r\n" + spread[6] + "\r\n" + spread[7] + "\r\n*" + name +
                 "\r\n-정방향\r\n" + meanings[no * 2] + "\r\n-역방향\r\n" + meanings[no * 2 + 1],
